@@ -25,6 +25,7 @@ public class ani_script : MonoBehaviour {
 			timer -= Time.deltaTime;
 			if (timer <= 0) {
 				Destroy(dirt_collision);
+				ScoreManager.score++;
 			}
 		}
 		else {
