@@ -20,9 +20,7 @@ public class Program {
 		Application.LoadLevel (0);
 	}
 
-	static GameObject Make (string tag, bool shown) {
-		return new GameObject { tag = tag, activeSelf = shown };
-	}
+	static GameObject Make (string tag, bool shown) { return new GameObject { tag = tag, activeSelf = shown }; }
 
 	static void Menu () {
 		new GameObject ().AddComponent<AudioManager> ();

@@ -15,7 +15,8 @@ public class GameTests {
 	[Fact]
 	public void MenuCanvasesSwitch () {
 		Assert.Equal ("scene 0: LevelCanvas", Start ("LoadLevelCanvas"));
-		Assert.Equal ("scene 0: SettingsCanvas", Play ("LevelBack", "LoadSettingsCanvas"));
+		Assert.Equal ("scene 0: MainMenuCanvas", Play ("LevelBack"));
+		Assert.Equal ("scene 0: SettingsCanvas", Play ("LoadSettingsCanvas"));
 		Assert.Equal ("scene 0: MainMenuCanvas", Play ("SettingsBack"));
 	}
 

@@ -12,8 +12,7 @@ namespace UnityEngine {
 		internal bool destroyed;
 
 		public static void Destroy (Object obj) {
-			if (obj is GameObject g) g.parts.ForEach (Destroy);
-			GameObject.all.Remove (obj as GameObject);
+			if (obj is GameObject g && GameObject.all.Remove (g)) g.parts.ForEach (Destroy);
 			if (obj) obj.destroyed = true;
 		}
 
