@@ -57,8 +57,7 @@ public class Program {
 		} else if (words[0] == "wait") {
 			for (float t = float.Parse (words[1]); t > 0.15f; t -= 0.1f) Application.Frame (0.1f);
 		} else if (words[0] != "set_cleaning_state" || GameObject.FindWithTag ("CleanButton")) {
-			object[] args = words.Skip (1).Select (word => (object)int.Parse (word)).ToArray ();
-			foreach (GameObject g in GameObject.all.ToArray ()) if (g) g.SendMessage (words[0], args);
+			foreach (GameObject g in GameObject.all.ToArray ()) if (g) g.SendMessage (words[0], words.Skip (1).Select (word => (object)int.Parse (word)).ToArray ());
 		}
 		Application.Frame (0.1f);
 		string shown = "scene " + Application.loadedLevel + ":" + string.Concat (GameObject.all.Where (g => g.activeSelf && g.tag != null).Select (g => " " + g.tag));
