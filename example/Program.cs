@@ -40,7 +40,7 @@ public class Program {
 		ani.transform.parent = new GameObject ().AddComponent<NavMeshAgent> ().transform;
 		ani.gameObject.AddComponent<ani_script> ().clean_button = Make ("CleanButton", false);
 		new GameObject ().AddComponent<Camera> ();
-		dirt = new GameObject[] { Make ("Dirt", true), Make ("Dirt", true) };
+		dirt = new[] { Make ("Dirt", true), Make ("Dirt", true) };
 		foreach (GameObject g in dirt) {
 			g.AddComponent<Collider> ();
 			g.AddComponent<AudioSource> ();
@@ -57,11 +57,11 @@ public class Program {
 		} else if (words[0] == "wait") {
 			for (float t = float.Parse (words[1]); t > 0.15f; t -= 0.1f) Application.Frame (0.1f);
 		} else if (words[0] != "set_cleaning_state" || GameObject.FindWithTag ("CleanButton")) {
-			foreach (GameObject g in GameObject.all.ToArray ()) if (g) g.SendMessage (words[0], words.Skip (1).Select (word => (object)int.Parse (word)).ToArray ());
+			object[] args = words.Skip (1).Select (word => (object)int.Parse (word)).ToArray ();
+			foreach (GameObject g in GameObject.all.ToArray ()) if (g) g.SendMessage (words[0], args);
 		}
 		Application.Frame (0.1f);
 		string shown = "scene " + Application.loadedLevel + ":" + string.Concat (GameObject.all.Where (g => g.activeSelf && g.tag != null).Select (g => " " + g.tag));
-		if (!label) return shown;
-		return string.Format ("{0}, {1}, speed {2:0.##}{3}", shown, label.text, ani.values["Speed"], ani.GetBool ("Cleaning") ? ", cleaning" : "");
+		return label ? string.Format ("{0}, {1}, speed {2:0.##}{3}", shown, label.text, ani.values["Speed"], ani.GetBool ("Cleaning") ? ", cleaning" : "") : shown;
 	}
 }
